@@ -3,13 +3,14 @@ using MovieMaker.LogFactory;
 using MovieMaker.LogFactory.ITF;
 using MovieMaker.Models.Base;
 using MovieMaker.Models.Model;
+using EnumType = MovieMaker.Models.Model.EnumType;
 using System;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
 using MovieMaker.RegistModule;
 using MovieMaker.UICommon.Dialog;
-using MVVMLight.Messaging;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace MovieMaker.RegistModule.ViewModels
 {

@@ -10,7 +10,7 @@ using MovieMaker.UICommon.ITF;
 using System;
 using System.Windows;
 using System.Windows.Input;
-using MVVMLight.Messaging;
+using GalaSoft.MvvmLight.Messaging;
 using MovieMaker.DependencyInjection;
 
 namespace MovieMaker.RegistModule.ViewModels

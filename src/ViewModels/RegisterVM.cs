@@ -9,7 +9,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using MovieMaker.DependencyInjection;
-using MVVMLight.Messaging;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace MovieMaker.RegistModule.ViewModels
 {

@@ -2,6 +2,7 @@ using MovieMaker.Common;
 using MovieMaker.Common.Utls;
 using MovieMaker.DependencyInjection;
 using MovieMaker.LogFactory;
+using MovieMaker.LogFactory.ITF;
 using MovieMaker.Models.OperationFlow;
 using MovieMaker.RegistModule.ViewModels;
 using MovieMaker.MVVM;
@@ -28,6 +29,7 @@ namespace MovieMaker.RegistModule.Views
             }
         }
         private IPluginController m_pluginController;
+        private ILog m_logger;
         private LimitUpgradeAction _limit;
 
         /// <summary>
@@ -42,6 +44,7 @@ namespace MovieMaker.RegistModule.Views
             {
                 _limit = limit;
                 m_pluginController = Application.Current.GetService<IPluginController>();
+                m_logger = Application.Current.GetService<ILog>();
                 // The purchase URL is loaded only after the window has loaded, once RegisterVM
                 // hands it to the callback.
                 this.Loaded += (sender, e) =>
