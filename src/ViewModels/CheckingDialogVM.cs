@@ -66,7 +66,7 @@ namespace MovieMaker.RegistModule.ViewModels
         {
             // Goes through the shell, which throws a Win32Exception if no mail handler is
             // registered.
-            Process.Start("mailto:support@videoeditor.example");
+            Process.Start(new ProcessStartInfo("mailto:support@videoeditor.example") { UseShellExecute = true });
         }
 
         private void ExecuteOKCommand(object param)
