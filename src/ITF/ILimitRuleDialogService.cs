@@ -23,7 +23,7 @@ namespace MovieMaker.RegistModule.ITF
         /// 匯出檢查
         /// </summary>
         /// <param name="totalFrame">目前影片總時長</param>
-        /// <param name="backCallAction">回呼方法</param>
-        void CheckingExport(long totalFrame, Action<bool> backCallAction);
+        /// <param name="callbackAction">回呼方法</param>
+        void CheckingExport(long totalFrame, Action<bool> callbackAction);
     }
 }

@@ -99,15 +99,15 @@ namespace MovieMaker.RegistModule.Impl
         /// 匯出檢查
         /// </summary>
         /// <param name="totalFrame">目前影片總時長</param>
-        /// <param name="backCallAction">回呼方法</param>
-        public void CheckingExport(long totalFrame, Action<bool> backCallAction)
+        /// <param name="callbackAction">回呼方法</param>
+        public void CheckingExport(long totalFrame, Action<bool> callbackAction)
         {
             // The frame count is passed unchanged as TotalTime. The bridge reports the outcome
             // through the callback rather than a return value.
             var checkingExportRequest = new CheckingExportRequestEntity
             {
                 TotalTime = totalFrame,
-                CalBackAction = backCallAction,
+                CalBackAction = callbackAction,
             };
 
             Entry.Instance.CallApi(new RequestEntity
@@ -161,19 +161,19 @@ namespace MovieMaker.RegistModule.Impl
                     {
                         // The event is recorded before the registration dialog opens, so it is
                         // logged even if registration is then abandoned.
-                        RecodeUpgradeGa(upgradeAction);
+                        RecordUpgradeGa(upgradeAction);
                         EnterLicenseKeyCommand.Execute(upgradeAction);
                     }
                     else
                     {
                         //GA Tracking
-                        RecodeKeeptriyng(upgradeAction);
+                        RecordKeepTrying(upgradeAction);
                     }
                 }
                 else
                 {
                     //GA Tracking
-                    RecodeUpgradeClose(upgradeAction);
+                    RecordUpgradeClose(upgradeAction);
                 }
             });
         }
@@ -182,7 +182,7 @@ namespace MovieMaker.RegistModule.Impl
         /// 紀錄升版Ga
         /// </summary>
         /// <param name="upgradeAction">升級注入裝置誰進行升版</param>
-        private void RecodeUpgradeGa(LimitUpgradeAction upgradeAction)
+        private void RecordUpgradeGa(LimitUpgradeAction upgradeAction)
         {
             // Only Speed, Trim, TrackMove, Material and Project record an event. Any other action,
             // such as Export or Unlock, records nothing here.
@@ -213,7 +213,7 @@ namespace MovieMaker.RegistModule.Impl
         /// 紀錄仍繼續嘗試
         /// </summary>
         /// <param name="upgradeAction">升級注入裝置誰進行升版</param>
-        private void RecodeKeeptriyng(LimitUpgradeAction upgradeAction)
+        private void RecordKeepTrying(LimitUpgradeAction upgradeAction)
         {
             // This uses the same five-action mapping as the upgrade events. It records the user
             // choosing to keep trying instead of upgrading.
@@ -244,7 +244,7 @@ namespace MovieMaker.RegistModule.Impl
         /// 紀錄升版關閉
         /// </summary>
         /// <param name="upgradeAction">升級注入裝置誰進行升版</param>
-        private void RecodeUpgradeClose(LimitUpgradeAction upgradeAction)
+        private void RecordUpgradeClose(LimitUpgradeAction upgradeAction)
         {
             // This uses the same five-action mapping and records the prompt being closed without
             // any choice.
