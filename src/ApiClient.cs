@@ -58,7 +58,7 @@ namespace MovieMaker.RegistModule
             Entry.Instance.CallApi(request);
         }
 
-        public static void OnlineRegistCommand()
+        public static void ShowOnlineRegister()
         {
             RequestEntity request = new RequestEntity()
             {
@@ -104,12 +104,12 @@ namespace MovieMaker.RegistModule
             Entry.Instance.CallApi(request);
         }
 
-        public static void OfflineActive(string license, string actvieCode, Action<string, string> showMessage, Action registerSuccessAction)
+        public static void OfflineActivate(string license, string activationCode, Action<string, string> showMessage, Action registerSuccessAction)
         {
             OfflineRegisterRequestEntity data = new OfflineRegisterRequestEntity()
             {
                 LicenseCode = license,
-                ActivationCode = actvieCode,
+                ActivationCode = activationCode,
                 DialogMessageAction = showMessage,
                 RegisterSuccessAction = registerSuccessAction,
             };

@@ -60,7 +60,7 @@ namespace MovieMaker.RegistModule.ViewModels
                 SetProperty(ref _LicenseCode, value, nameof(LicenseCode));
                 // Runs on every assignment, even of an unchanged value, so each set triggers a new
                 // machine-code request.
-                ExecuteUpgradeCommand(null);
+                RequestMachineCode(null);
             }
         }
 
@@ -137,7 +137,7 @@ namespace MovieMaker.RegistModule.ViewModels
             ApiClient.ActivateURL2();
         }
 
-        private void ExecuteUpgradeCommand(object param)
+        private void RequestMachineCode(object param)
         {
             // Activate is enabled only when a non-blank machine code arrives; a blank reply
             // disables it again.
@@ -159,7 +159,7 @@ namespace MovieMaker.RegistModule.ViewModels
                 Messenger.Default.Send<bool>(true, EnumType.MessageTokenType.OfflineRegistered);
             };
             // ActivationCode is null if the user never typed in the box.
-            ApiClient.OfflineActive(LicenseCode, ActivationCode, this.ShowMessage, action);
+            ApiClient.OfflineActivate(LicenseCode, ActivationCode, this.ShowMessage, action);
         }
 
         private void ExecuteCancelCommand(object param)

@@ -234,7 +234,7 @@ namespace MovieMaker.RegistModule.ViewModels
         /// <param name="param">參數值</param>
         private void ExecuteOnlineRegistCommand(object param)
         {
-             ApiClient.OnlineRegistCommand();
+             ApiClient.ShowOnlineRegister();
         }
     }
 }
