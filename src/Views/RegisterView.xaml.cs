@@ -71,7 +71,6 @@ namespace MovieMaker.RegistModule.Views
             // because the browser view is a UI element.
             Task.Factory.StartNew(() =>
             {
-                var _url = url;
                 this.Dispatcher.Invoke(new Action(() =>
                 {
                     // The browser view is created on first use; an existing view is reused.
@@ -83,10 +82,10 @@ namespace MovieMaker.RegistModule.Views
                     // and PackBuyUrl still appends the tag to it.
                     if (!InternetUtil.IsConnectInternet())
                     {
-                        _url = GetNetworkUrl();
+                        url = GetNetworkUrl();
                     }
                     // The packed URL is paired with an ARGB colour string for the plugin.
-                    Tuple data = System.Tuple.Create<object, object>(PackBuyUrl(_url), "#FFFFFFFF");
+                    Tuple data = System.Tuple.Create<object, object>(PackBuyUrl(url), "#FFFFFFFF");
                     m_pluginController.BrowserPlugin.RefreshView(data);
                     webBrowser.Content = m_pluginController.BrowserPlugin.View;
                 }));
